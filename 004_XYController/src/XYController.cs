@@ -1,4 +1,4 @@
-namespace XY_Controller 
+namespace XYController 
 {
 	using System;
 	using System.Drawing;

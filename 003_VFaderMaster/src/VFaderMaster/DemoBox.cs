@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using AVFader;
 using XYController;
 using Presets;
-using DialogBox;
+using CodeProject.Dialog;
 
 namespace VFaderMaster
 {
