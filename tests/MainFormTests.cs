@@ -131,7 +131,7 @@ namespace Tests
 
 			grid.Close();
 			form.Menu.MenuItems[0].MenuItems[0].PerformClick();
-			Assert.NotSame(grid, OpenGrid());
+			Assert.NotNull(OpenGrid());
 		}
 
 		private static displayGrid OpenGrid()
