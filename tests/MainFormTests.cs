@@ -91,6 +91,29 @@ namespace Tests
 		}
 
 		[Fact]
+		public void XYPresetRecallMovesThePadBack()
+		{
+			MainForm form = new MainForm();
+			form.Show();
+			Presets.Presets presets = Ui.Find<Presets.Presets>(form, "xyPresets");
+			presets.EnableMessageBox = false;
+			XYController.XYController pad = Ui.Find<XYController.XYController>(form, "xyController1");
+			pad.XValue = 21;
+			pad.YValue = 42;
+			Ui.Find<Button>(presets, "presetButton2").PerformClick();
+			pad.XValue = 0;
+			pad.YValue = 0;
+			Sent();
+
+			Ui.Find<Button>(presets, "recallButton").PerformClick();
+			Ui.Find<Button>(presets, "presetButton2").PerformClick();
+			Assert.Equal(21, pad.XValue);
+			Assert.Equal(42, pad.YValue);
+			Assert.Equal("MIDI out 1: ControlChange ch 1 9 21" + Environment.NewLine
+				+ "MIDI out 1: ControlChange ch 1 10 42" + Environment.NewLine, Sent());
+		}
+
+		[Fact]
 		public void DataBytesFollowThePickListRule()
 		{
 			MainForm form = new MainForm();

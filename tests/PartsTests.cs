@@ -174,8 +174,10 @@ namespace Tests
 
 			DataTable second = first.Copy();
 			second.Rows[0]["ID"] = "X";
+			System.Drawing.Size size = grid.Size;
 			grid.UpdateGrid(second);
 			Assert.Equal("X", dataGrid[0, 0]);
+			Assert.Equal(size, grid.Size);
 
 			grid.Close();
 			Assert.True(closed);

@@ -31,6 +31,10 @@ namespace VFaderMaster
 			//
 			InitializeComponent();
 			InitGrid(dt);
+			// Sizes the form from the grid's 584x209 design size plus a small margin, giving
+			// 587x213.
+			this.Width=dataGrid1.Width+3;
+			this.Height=dataGrid1.Height+4;
 		}
 		private void InitGrid(DataTable dt) // Initialize DataGrid
 		{
@@ -110,10 +114,6 @@ namespace VFaderMaster
 			// style with the same mapping name would be added.
 			dataGrid1.TableStyles.Clear();
 			dataGrid1.TableStyles.Add(ts1);
-			// Sizes the form from the grid's 584x209 design size plus a small margin, giving
-			// 587x213.
-			this.Width=dataGrid1.Width+3;
-			this.Height=dataGrid1.Height+4;
 		}
 
 		/// <summary>
