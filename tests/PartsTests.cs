@@ -122,6 +122,8 @@ namespace Tests
 			Assert.Equal((int)FunctionData.FunctionIDs.PitchWheel, functions.IdFromString("Pitch Wheel"));
 			Assert.Equal("Control Change", functions.KeyFromId((int)FunctionData.FunctionIDs.ControlChange));
 			Assert.Equal(15, channels.IdFromString("16"));
+			channels.InitData();
+			Assert.Equal(15, channels.IdFromString("16"));
 			Assert.Equal("1", channels.KeyFromId(0));
 			Assert.Equal(7, controllers.IdFromString("7 - Channel Volume"));
 			Assert.Equal("127 - Poly mode on ", controllers.KeyFromId(127));

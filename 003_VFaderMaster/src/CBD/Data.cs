@@ -140,9 +140,9 @@ namespace CBD
 		public void InitData()
 		{
 			// Clear the ArrayList in case we are refreshing.
+			initial = 0;
 			myData.Clear();
-			// The labels run 1 to 16 but ids come from initial, so on a first fill "1" has id 0
-			// and "16" has id 15.
+			// The labels run 1 to 16 but ids come from initial, so "1" has id 0 and "16" has id 15.
 			for (int i = 1; i < 17; i++)
 			{
 				Add(i.ToString());
