@@ -88,6 +88,16 @@ namespace Tests
 			object xPixel = Ui.Field(pad, "xPixel");
 			pad.XValue = 0;
 			Assert.NotEqual(xPixel, Ui.Field(pad, "xPixel"));
+
+			// Values set in code put the locator back where the press that gave them was.
+			pad.XMin = pad.YMin = 20;
+			Ui.Mouse(pad, "OnMouseDown", 30, 70);
+			int x = pad.XValue, y = pad.YValue;
+			pad.XValue = pad.YValue = 90;
+			pad.XValue = x;
+			pad.YValue = y;
+			Assert.InRange((int)Ui.Field(pad, "xPixel"), 29, 31);
+			Assert.InRange((int)Ui.Field(pad, "yPixel"), 69, 71);
 		}
 
 		[Fact]

@@ -107,11 +107,8 @@ namespace XYController
 				{
 					xValue = value; 
 					PixelsFromValues();
-					try
-					{
-						XValueChanged(this, new EventArgs()); 	
-					}
-					catch{}
+					if (XValueChanged != null)
+						XValueChanged(this, new EventArgs());
 					Invalidate();
 				}
 			}
@@ -128,11 +125,8 @@ namespace XYController
 				{
 					yValue = value; 
 					PixelsFromValues();
-					try
-					{
-						YValueChanged(this, new EventArgs()); 
-					}
-					catch{}
+					if (YValueChanged != null)
+						YValueChanged(this, new EventArgs());
 					Invalidate();
 				}
 			}
@@ -211,7 +205,7 @@ namespace XYController
 			{
 				if (borderWidth != value)
 				{	
-					borderWidth = value; Invalidate();
+					borderWidth = value; SetRanges(); Invalidate();
 				}
 			}
 		}
@@ -226,6 +220,7 @@ namespace XYController
 				if (locatorSize != value)
 				{
 					locatorSize = value;
+					SetRanges();
 					Invalidate(); 
 				}	
 			}
@@ -283,8 +278,8 @@ namespace XYController
 					// Grid lines use the same mapping as PixelsFromValues. The loop is do/while,
 					// so at least one line is always drawn, even when the interval exceeds the
 					// maximum.
-					temp = (float)i / (float)yRange;
-					x = Convert.ToInt32(temp * yPixelRange);
+					temp = (float)(i - yMin) / (float)yRange;
+					x = Convert.ToInt32(temp * (yPixelRange - offset)) + offset;
 					x = Math.Max(x, offset) + halfLocator;
 					x = Math.Abs (x - yPixelRange) + offset;
 					start.Y = x;
@@ -300,26 +295,26 @@ namespace XYController
 				i = gridInterval;
 				do
 				{
-					temp = (float)i / (float)xRange;
-					x = Convert.ToInt32(temp * xPixelRange);
+					temp = (float)(i - xMin) / (float)xRange;
+					x = Convert.ToInt32(temp * (xPixelRange - offset)) + offset;
 					x = Math.Max(x, offset) + halfLocator;
 					start.X = x;
 					end.X = x;
 					e.Graphics.DrawLine(gPen, start, end);
 					i += gridInterval;
 				} while (i < xMax);
+				gPen.Dispose();
 			}
+			// Base painting, including the Paint event, runs after the grid.
+			base.OnPaint(e);
 			if (borderWidth != 0)
 			{
-				// Base painting, including the Paint event, runs only when the border is non-zero,
-				// and here it runs after the grid.
-				base.OnPaint(e);
-
 				Pen	bPen = new Pen(borderColor, (float)BorderWidth);
 				// The pen is centred on the path, so insetting by half the width keeps the full
 				// stroke inside the client area.
 				e.Graphics.DrawRectangle(bPen, BorderWidth/2, BorderWidth/2,
 					this.Width - BorderWidth, this.Height - BorderWidth);
+				bPen.Dispose();
 			}
 
 			// While dragging, crosshair lines in the active colour are drawn through the locator.
@@ -336,6 +331,7 @@ namespace XYController
 				e.Graphics.DrawRectangle(lPen2, 
 					xPixel-halfLocator, 
 					yPixel-halfLocator, locatorSize, locatorSize);
+				lPen.Dispose(); lPen2.Dispose();
 			}
 			else
 			{
@@ -343,6 +339,7 @@ namespace XYController
 				e.Graphics.DrawRectangle(lPen2, 
 					xPixel-halfLocator, 
 					yPixel-halfLocator, locatorSize, locatorSize);
+				lPen2.Dispose();
 			}
 		}
 
@@ -354,9 +351,8 @@ namespace XYController
 		}
 
 		/// <summary>
-		/// Recomputes the margins and pixel ranges. It has to run again after a size, bound or
-		/// locator change, or the mapping goes stale. BorderWidth or LocatorSize changes alone do
-		/// not call it.
+		/// Recomputes the margins and pixel ranges. It has to run again after a size, bound,
+		/// border or locator change, or the mapping goes stale.
 		/// </summary>
 		protected void SetRanges()
 		{
@@ -417,18 +413,20 @@ namespace XYController
 		{
 			// A zero range (min equal to max) gives a float infinity or NaN here, and
 			// Convert.ToInt32 then throws.
-			float	temp = (float)yValue / (float)yRange;
-			yPixel = Convert.ToInt32(temp * yPixelRange);
-			// Values near zero map inside the border and locator margin, so the pixel is floored
-			// at offset before the axis is flipped.
+			// The value above the minimum is scaled over the usable span between offset and the
+			// pixel range, the exact reverse of ValuesFromPixels.
+			float	temp = (float)(yValue - yMin) / (float)yRange;
+			yPixel = Convert.ToInt32(temp * (yPixelRange - offset)) + offset;
+			// Values below the minimum would map inside the border and locator margin, so the
+			// pixel is floored at offset before the axis is flipped.
 			yPixel = Math.Max(yPixel, offset);
 			// Screen Y grows downward, so the pixel is mirrored so that larger Y values sit
-			// higher. Example: Height 100, offset 9, yPixelRange 91, value 50 of 100 gives 46,
-			// then |46-91|+9 = 54.
+			// higher. Example: Height 100, offset 9, yPixelRange 91, value 50 of 0 to 100 gives
+			// 41+9 = 50, then |50-91|+9 = 50.
 			yPixel = Math.Abs(yPixel - yPixelRange) + offset;
 
-			temp = (float)xValue / (float)xRange;
-			xPixel = Convert.ToInt32(temp * xPixelRange);
+			temp = (float)(xValue - xMin) / (float)xRange;
+			xPixel = Convert.ToInt32(temp * (xPixelRange - offset)) + offset;
 			xPixel = Math.Max(xPixel, offset);
 		}
 
@@ -454,22 +452,14 @@ namespace XYController
 			if (newXValue != xValue)
 			{
 				xValue = newXValue; 
-				try
-				{
-					// With no handlers attached, the event is null and the call throws. The empty
-					// catch swallows that exception and any exception a handler throws.
-					XValueChanged(this, new EventArgs()); 	
-				}
-				catch{}
+				if (XValueChanged != null)
+					XValueChanged(this, new EventArgs());
 			}
 			if (newYValue != yValue)
 			{
 				yValue = newYValue;
-				try
-				{
-					YValueChanged(this, new EventArgs()); 	
-				}
-				catch{}
+				if (YValueChanged != null)
+					YValueChanged(this, new EventArgs());
 			}
 		}
 		/// <summary>
