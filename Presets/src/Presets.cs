@@ -535,10 +535,8 @@ namespace Presets
 			int i;
 			
 			// preset display
-			int j;
 			// Slots are shown one-based, so slot 0 under title "Mix" displays "Mix 1".
-			j = (buttonNumber+1);
-			mainBox.Text = title + " " + j.ToString();
+			mainBox.Text = title + " " + (buttonNumber+1).ToString();
 			// preset display
 
 			if (recallButton.Checked) 
@@ -546,7 +544,7 @@ namespace Presets
 				for (i=0; i<numberControls; i++) 
 				{
 					PresetEventArgs e = new PresetEventArgs(i, buttonNumber);
-					e.ControlValue = (int)presetData[i, buttonNumber];
+					e.ControlValue = presetData[i, buttonNumber];
 					OnSetValue(e);
 				}  
 			}
@@ -567,9 +565,7 @@ namespace Presets
 				{
 		
 						// preset display
-						int presetNum;
-						presetNum = (buttonNumber+1);
-						MsgBox.Show("Preset " + presetNum.ToString() + " saved", "Preset", MessageBoxButtons.OK, MessageBoxIcon.Information);
+						MsgBox.Show("Preset " + (buttonNumber+1).ToString() + " saved", "Preset", MessageBoxButtons.OK, MessageBoxIcon.Information);
 		
 						// preset display END
 				}

@@ -64,7 +64,7 @@ namespace XLedDisplay
 				{
 					// Only a changed value reaches here, so repeating the same number never
 					// flashes the lamp.
-					xLed.Value =(double) value;
+					xLed.Value = value;
 					thevalue = value;
 					led1.Value = 1;
 					// Each change restarts the 200 ms window, so rapid changes keep the lamp lit

@@ -309,7 +309,7 @@ namespace XYController
 			base.OnPaint(e);
 			if (borderWidth != 0)
 			{
-				Pen	bPen = new Pen(borderColor, (float)BorderWidth);
+				Pen	bPen = new Pen(borderColor, BorderWidth);
 				// The pen is centred on the path, so insetting by half the width keeps the full
 				// stroke inside the client area.
 				e.Graphics.DrawRectangle(bPen, BorderWidth/2, BorderWidth/2,
@@ -327,7 +327,7 @@ namespace XYController
 				start.X = xPixel; start.Y = BorderWidth;
 				end.X = xPixel; end.Y = this.Height - BorderWidth;
 				e.Graphics.DrawLine(lPen, start, end);
-				Pen	lPen2 = new Pen(activeColor, (float)(locatorSize/2));
+				Pen	lPen2 = new Pen(activeColor, halfLocator);
 				e.Graphics.DrawRectangle(lPen2, 
 					xPixel-halfLocator, 
 					yPixel-halfLocator, locatorSize, locatorSize);
@@ -335,7 +335,7 @@ namespace XYController
 			}
 			else
 			{
-				Pen	lPen2 = new Pen(borderColor, (float)(locatorSize/2));
+				Pen	lPen2 = new Pen(borderColor, halfLocator);
 				e.Graphics.DrawRectangle(lPen2, 
 					xPixel-halfLocator, 
 					yPixel-halfLocator, locatorSize, locatorSize);
@@ -445,7 +445,7 @@ namespace XYController
 			int tempX = xPixel - offset;
 			int xPixelRangeAdjusted = xPixelRange-offset;
 
-			float xPercentage = (float)((float)tempX / (float)xPixelRangeAdjusted);
+			float xPercentage = (float)tempX / (float)xPixelRangeAdjusted;
 			int newXValue = Convert.ToInt32(xPercentage * xRange) + XMin;
 			// Fields are written directly rather than through the properties, so PixelsFromValues
 			// does not run again and the clamped drag pixel stays as it is.

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using Multimedia.Midi;
 using AVFader;
-using VFaderMaster;
 
 namespace VFaderMaster
 {
