@@ -265,7 +265,6 @@ namespace XYController
 			{
 				int			i = gridInterval;
 				int			x = 0;
-				float		temp = 0.0f;
 				Point		start = new Point(0, 0);
 				Point		end = new Point(0, 0);
 				Pen			gPen = new Pen(gridColor, 1.0f);
@@ -278,9 +277,7 @@ namespace XYController
 					// Grid lines use the same mapping as PixelsFromValues. The loop is do/while,
 					// so at least one line is always drawn, even when the interval exceeds the
 					// maximum.
-					temp = (float)(i - yMin) / (float)yRange;
-					x = Convert.ToInt32(temp * (yPixelRange - offset)) + offset;
-					x = Math.Max(x, offset) + halfLocator;
+					x = PixelFromValue(i, yMin, yRange, yPixelRange) + halfLocator;
 					x = Math.Abs (x - yPixelRange) + offset;
 					start.Y = x;
 					end.Y = x;
@@ -295,9 +292,7 @@ namespace XYController
 				i = gridInterval;
 				do
 				{
-					temp = (float)(i - xMin) / (float)xRange;
-					x = Convert.ToInt32(temp * (xPixelRange - offset)) + offset;
-					x = Math.Max(x, offset) + halfLocator;
+					x = PixelFromValue(i, xMin, xRange, xPixelRange) + halfLocator;
 					start.X = x;
 					end.X = x;
 					e.Graphics.DrawLine(gPen, start, end);
@@ -409,25 +404,30 @@ namespace XYController
 #endregion // Overrides
 
 		#region Private and Protected methods
-		protected void PixelsFromValues()
+		/// <summary>
+		/// The pixel for a value on one axis: the value above the minimum is scaled over the
+		/// usable span between offset and the pixel range, the exact reverse of ValuesFromPixels.
+		/// Values below the minimum would map inside the border and locator margin, so the pixel
+		/// is floored at offset.
+		/// </summary>
+		private int PixelFromValue(int value, int min, int range, int pixelRange)
 		{
 			// A zero range (min equal to max) gives a float infinity or NaN here, and
 			// Convert.ToInt32 then throws.
-			// The value above the minimum is scaled over the usable span between offset and the
-			// pixel range, the exact reverse of ValuesFromPixels.
-			float	temp = (float)(yValue - yMin) / (float)yRange;
-			yPixel = Convert.ToInt32(temp * (yPixelRange - offset)) + offset;
-			// Values below the minimum would map inside the border and locator margin, so the
-			// pixel is floored at offset before the axis is flipped.
-			yPixel = Math.Max(yPixel, offset);
+			float	temp = (float)(value - min) / (float)range;
+			return Math.Max(Convert.ToInt32(temp * (pixelRange - offset)) + offset, offset);
+		}
+
+		protected void PixelsFromValues()
+		{
+			// The y pixel is floored at offset before the axis is flipped.
+			yPixel = PixelFromValue(yValue, yMin, yRange, yPixelRange);
 			// Screen Y grows downward, so the pixel is mirrored so that larger Y values sit
 			// higher. Example: Height 100, offset 9, yPixelRange 91, value 50 of 0 to 100 gives
 			// 41+9 = 50, then |50-91|+9 = 50.
 			yPixel = Math.Abs(yPixel - yPixelRange) + offset;
 
-			temp = (float)(xValue - xMin) / (float)xRange;
-			xPixel = Convert.ToInt32(temp * (xPixelRange - offset)) + offset;
-			xPixel = Math.Max(xPixel, offset);
+			xPixel = PixelFromValue(xValue, xMin, xRange, xPixelRange);
 		}
 
 		protected void ValuesFromPixels()
